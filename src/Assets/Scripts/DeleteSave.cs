@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DeleteSave : MonoBehaviour
+{
+    private void Start() { PlayerPrefs.DeleteAll(); }
+}
