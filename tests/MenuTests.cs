@@ -1,0 +1,20 @@
+using Xunit;
+
+namespace GridConnect.Tests
+{
+    public class MenuTests : Play
+    {
+        [Fact]
+        public void MenuStartsOnItsPanelAndPlayOpensTheOptions()
+        {
+            Assert.True(Shows("menuPanel"));
+            Assert.All(new[] { "playOptionPanel", "menuBtn", "helpPanel", "creditsPanel", "termsConditionsPrivacyPolicyPanel", "loadingText" },
+                panel => Assert.False(Shows(panel)));
+
+            Run("MenuManager.PlayBtn");
+            Assert.True(Shows("playOptionPanel"));
+            Assert.True(Shows("menuBtn"));
+            Assert.False(Shows("menuPanel"));
+        }
+    }
+}
