@@ -16,5 +16,14 @@ namespace GridConnect.Tests
             Assert.True(Shows("menuBtn"));
             Assert.False(Shows("menuPanel"));
         }
+
+        [Fact]
+        public void SplashHidesASecondAfterItsFadeEnds()
+        {
+            Run("wait 20");
+            Assert.True(Shows("Splash"));
+            Run("wait 7");
+            Assert.False(Shows("Splash"));
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace GridConnect
 
                 yield return null;
 
-                if (fadeInImage.color.a == 255f)
+                if (fadeInImage.color.a >= 255f)
                 {
                     StartCoroutine(WaitAndStart());
                 }
