@@ -105,7 +105,6 @@ public static class Host
         string[] players = { "blue", "green", "pink", "red" };
         for (int i = 0; i < 4; i++) {
             gameManager.gamePlayers[i] = new GamePlayers {
-                playerName = players[i], playerColor = players[i], playerId = i + 1,
                 idleSprite = Placeholder(players[i] + " idle"), smileSprite = Placeholder(players[i] + " smile"),
                 wonSprite = Placeholder(players[i] + " won"), colorPanelSprite = Placeholder(players[i] + " panel")
             };
