@@ -48,9 +48,9 @@ namespace GridConnect.Tests
         [Fact]
         public void SplashHidesASecondAfterItsFadeEnds()
         {
-            Run("wait 20");
+            Run("wait 0.5");
             Assert.True(Shows("Splash"));
-            Run("wait 7");
+            Run("wait 1");
             Assert.False(Shows("Splash"));
         }
 

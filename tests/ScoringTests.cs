@@ -8,11 +8,13 @@ namespace GridConnect.Tests
         [Theory]
         [InlineData("TwoPlayers", "3 0 10 1 17", "blueScoreText", "3")]                                 // yellow cross
         [InlineData("TwoPlayers", "0 17 1 24 3 31", "greenScoreText", "6")]                             // rainbow line
+        [InlineData("TwoPlayers", "23 0 24 1 25", "blueScoreText", "6")]                                // rainbow line across
         [InlineData("TwoPlayers", "28 0 29 1 30", "blueScoreText", "4")]                                // in another's area
         [InlineData("TwoPlayers", "0 7 1 14 2 15 4 21 5 22 6", "blueScoreText", "4")]                   // two lines, each once
         [InlineData("FourPlayers", "14 0 28 32 16 1 29 33 20 2", "greenText", "4")]                     // in another's area
         [InlineData("FourPlayers", "0 4 3 32 1 5 10 33 7 11 17", "pinkText", "3")]                      // yellow cross
         [InlineData("FourPlayers", "0 4 28 17 1 5 29 24 7 11 35 31", "redText", "6")]                   // rainbow line
+        [InlineData("FourPlayers", "23 0 4 28 24 1 5 29 25", "blueText", "6")]                          // rainbow line across
         [InlineData("FourPlayers", "0 4 28 32 1 5 29 33 2 11 35 39 7 13 37 41 8 19 43 47 9", "blueText", "4")] // two lines, each once
         public void LineScoresByItsArea(string game, string clicks, string scoreText, string score)
         {

@@ -19,7 +19,7 @@ namespace GridConnect
 
         IEnumerator FadeInAlpha()
         {
-            while (fadeInImage.color.a < 255f)
+            while (fadeInImage.color.a < 1f)
             {
                 Color tempColor = fadeInImage.color;
                 tempColor.a += Time.deltaTime / fadeSpeed;
@@ -27,7 +27,7 @@ namespace GridConnect
 
                 yield return null;
 
-                if (fadeInImage.color.a >= 255f)
+                if (fadeInImage.color.a >= 1f)
                 {
                     StartCoroutine(WaitAndStart());
                 }

@@ -72,7 +72,7 @@ namespace GridConnect
         };
         List<int> yellowArea = new List<int>
         {
-            31017,101724,102431,243138,313845,212223,222324,232425,242526,252627
+            31017,101724,102431,243138,313845,212223,222324,242526,252627
         };
         List<int> bigPointsArea = new List<int>
         {

@@ -61,7 +61,7 @@ namespace GridConnect
         private List<int> yellowArea = new List<int>()
         {
             // *** YELLOW AREAS ***
-            31017, 101724, 102431, 243138, 313845, 212223, 222324, 232425, 242526, 252627
+            31017, 101724, 102431, 243138, 313845, 212223, 222324, 242526, 252627
         };
 
         // *** SIX POINTS AREA GROUP ***
