@@ -7,8 +7,6 @@ namespace GridConnect
 {
     public class TwoPlayersManager : MonoBehaviourHelper
     {
-        // *** MODULE 01: MANAGERS AND SPRITES *** //
-        
         GameObject[] slots;
         [SerializeField] private GameObject colourGrid = default;
         private float colourGridFadeInTime = 5;
@@ -40,8 +38,6 @@ namespace GridConnect
             { 22, 23, 24 }, { 23, 24, 25 }, { 24, 25, 26 }, { 25, 26, 27 }
         };
 
-        // *** MODULE 02: TWO PLAYER AREA GROUPS *** //
-        
         // *** TWO POINTS AREA GROUP ***
         private List<int> blueArea = new List<int>()
         {
@@ -71,12 +67,8 @@ namespace GridConnect
             172431, 232425
         };
 
-        // *** COMPLETE GAMES FIELD *** //
-
-        // *** TRUE MODULE 01 ***
         private int[] clickPositions;
 
-        // *** TRUE MODULE 02 ***
         private List<int> wonPositons = new List<int>();
         private int blueScore = 0;
         private int greenScore = 0;
@@ -92,13 +84,11 @@ namespace GridConnect
 
         private enum gameLevel { menu }
 
-        // *** TWO PLAYERS FIELD *** //
         public int ActivePlayer {
             get { return activePlayer; }
             set { activePlayer = value; }
         }
 
-        // *** DISPLAY AREA FIELDS ***        
         public int[] ClickPositions {
             get { return clickPositions; }
             set { clickPositions = value; }
@@ -210,7 +200,7 @@ namespace GridConnect
                 if (newSlot.sprite.name != "trans") {
                     counter++;
 
-                    // IF COUNTER IS EQUAL TO 49 :: ALL BoardS ARE NOT EMPTY
+                    // IF COUNTER IS EQUAL TO 49 :: ALL SLOTS ARE NOT EMPTY
                     if (counter == 49) {
                         Debug.Log("Disply result!");
 
@@ -243,7 +233,6 @@ namespace GridConnect
             }
         }
         
-        // *** TWO PLAYER METHODS *** //
         public void CheckWinPosition() {
 
             // *** CHECK BOTH WINNING POSITONS *** //
