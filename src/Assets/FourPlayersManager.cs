@@ -233,14 +233,14 @@ namespace GridConnect
 
         public void CheckGameComplete()
         {
-            int n = 0;
+            int counter = 0;
             foreach (GameObject go in slots)
             {
                 var img = go.GetComponent<Image>();
                 if (img.sprite.name != "trans")
                 {
-                    n++;
-                    if(n == 49)
+                    counter++;
+                    if(counter == 49)
                     {
                         Debug.Log("Disply result!");
                         winningPanel.gameObject.SetActive(true);
@@ -313,30 +313,30 @@ namespace GridConnect
                     && clickPositions[winningPositions[i, 1]] == 1
                     && clickPositions[winningPositions[i, 2]] == 1)
                 {
-                    var a = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
+                    var wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
                     if (wonPositons.Count == 0) 
                     {
-                        if(blueArea.Contains(a))
+                        if(blueArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             blueScore = blueScore + 2;
                             blueText.text = string.Empty + blueScore;
                         }
-                        else if(yellowArea.Contains(a))
+                        else if(yellowArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             blueScore = blueScore + 3;
                             blueText.text = string.Empty + blueScore;
                         }
-                        else if(bigPointsArea.Contains(a))
+                        else if(bigPointsArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             blueScore = blueScore + 6;
                             blueText.text = string.Empty + blueScore;
                         }
                         else
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             blueScore = blueScore + 4;
                             blueText.text = string.Empty + blueScore;
                         }
@@ -345,29 +345,29 @@ namespace GridConnect
                     {
                         for (int w = 0; w < wonPositons.Count; w++)
                         {
-                            if(!wonPositons.Contains(a))
+                            if(!wonPositons.Contains(wonPosition))
                             {
-                                if (blueArea.Contains(a))
+                                if (blueArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     blueScore = blueScore + 2;
                                     blueText.text = string.Empty + blueScore;
                                 }
-                                else if (yellowArea.Contains(a))
+                                else if (yellowArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     blueScore = blueScore + 3;
                                     blueText.text = string.Empty + blueScore;
                                 }
-                                else if (bigPointsArea.Contains(a))
+                                else if (bigPointsArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     blueScore = blueScore + 6;
                                     blueText.text = string.Empty + blueScore;
                                 }
                                 else
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     blueScore = blueScore + 4;
                                     blueText.text = string.Empty + blueScore;
                                 }
@@ -379,30 +379,30 @@ namespace GridConnect
                     && clickPositions[winningPositions[i, 1]] == 2
                     && clickPositions[winningPositions[i, 2]] == 2)
                 {
-                    var a = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
+                    var wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
                     if (wonPositons.Count == 0)
                     {
-                        if (greenArea.Contains(a))
+                        if (greenArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             greenScore = greenScore + 2;
                             greenText.text = string.Empty + greenScore;
                         }
-                        else if (yellowArea.Contains(a))
+                        else if (yellowArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             greenScore = greenScore + 3;
                             greenText.text = string.Empty + greenScore;
                         }
-                        else if (bigPointsArea.Contains(a))
+                        else if (bigPointsArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             greenScore = greenScore + 6;
                             greenText.text = string.Empty + greenScore;
                         }
                         else
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             greenScore = greenScore + 4;
                             greenText.text = string.Empty + greenScore;
                         }
@@ -411,29 +411,29 @@ namespace GridConnect
                     {
                         for (int w = 0; w < wonPositons.Count; w++)
                         {
-                            if (!wonPositons.Contains(a))
+                            if (!wonPositons.Contains(wonPosition))
                             {
-                                if (greenArea.Contains(a))
+                                if (greenArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     greenScore = greenScore + 2;
                                     greenText.text = string.Empty + greenScore;
                                 }
-                                else if (yellowArea.Contains(a))
+                                else if (yellowArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     greenScore = greenScore + 3;
                                     greenText.text = string.Empty + greenScore;
                                 }
-                                else if (bigPointsArea.Contains(a))
+                                else if (bigPointsArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     greenScore = greenScore + 6;
                                     greenText.text = string.Empty + greenScore;
                                 }
                                 else
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     greenScore = greenScore + 4;
                                     greenText.text = string.Empty + greenScore;
                                 }
@@ -445,30 +445,30 @@ namespace GridConnect
                     && clickPositions[winningPositions[i, 1]] == 3
                     && clickPositions[winningPositions[i, 2]] == 3)
                 {
-                    var a = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
+                    var wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
                     if (wonPositons.Count == 0)
                     {
-                        if (pinkArea.Contains(a))
+                        if (pinkArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             pinkScore = pinkScore + 2;
                             pinkText.text = string.Empty + pinkScore;
                         }
-                        else if (yellowArea.Contains(a))
+                        else if (yellowArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             pinkScore = pinkScore + 3;
                             pinkText.text = string.Empty + pinkScore;
                         }
-                        else if (bigPointsArea.Contains(a))
+                        else if (bigPointsArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             pinkScore = pinkScore + 6;
                             pinkText.text = string.Empty + pinkScore;
                         }
                         else
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             pinkScore = pinkScore + 4;
                             pinkText.text = string.Empty + pinkScore;
                         }
@@ -477,29 +477,29 @@ namespace GridConnect
                     {
                         for (int w = 0; w < wonPositons.Count; w++)
                         {
-                            if (!wonPositons.Contains(a))
+                            if (!wonPositons.Contains(wonPosition))
                             {
-                                if (pinkArea.Contains(a))
+                                if (pinkArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     pinkScore = pinkScore + 2;
                                     pinkText.text = string.Empty + pinkScore;
                                 }
-                                else if (yellowArea.Contains(a))
+                                else if (yellowArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     pinkScore = pinkScore + 3;
                                     pinkText.text = string.Empty + pinkScore;
                                 }
-                                else if (bigPointsArea.Contains(a))
+                                else if (bigPointsArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     pinkScore = pinkScore + 6;
                                     pinkText.text = string.Empty + pinkScore;
                                 }
                                 else
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     pinkScore = pinkScore + 4;
                                     pinkText.text = string.Empty + pinkScore;
                                 }
@@ -511,30 +511,30 @@ namespace GridConnect
                     && clickPositions[winningPositions[i, 1]] == 4
                     && clickPositions[winningPositions[i, 2]] == 4)
                 {
-                    var a = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
+                    var wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
                     if (wonPositons.Count == 0)
                     {
-                        if (redArea.Contains(a))
+                        if (redArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             redScore = redScore + 2;
                             redText.text = string.Empty + redScore;
                         }
-                        else if (yellowArea.Contains(a))
+                        else if (yellowArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             redScore = redScore + 3;
                             redText.text = string.Empty + redScore;
                         }
-                        else if (bigPointsArea.Contains(a))
+                        else if (bigPointsArea.Contains(wonPosition))
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             redScore = redScore + 6;
                             redText.text = string.Empty + redScore;
                         }
                         else
                         {
-                            wonPositons.Add(a);
+                            wonPositons.Add(wonPosition);
                             redScore = redScore + 4;
                             redText.text = string.Empty + redScore;
                         }
@@ -543,29 +543,29 @@ namespace GridConnect
                     {
                         for (int w = 0; w < wonPositons.Count; w++)
                         {
-                            if (!wonPositons.Contains(a))
+                            if (!wonPositons.Contains(wonPosition))
                             {
-                                if (redArea.Contains(a))
+                                if (redArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     redScore = redScore + 2;
                                     redText.text = string.Empty + redScore;
                                 }
-                                else if (yellowArea.Contains(a))
+                                else if (yellowArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     redScore = redScore + 3;
                                     redText.text = string.Empty + redScore;
                                 }
-                                else if (bigPointsArea.Contains(a))
+                                else if (bigPointsArea.Contains(wonPosition))
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     redScore = redScore + 6;
                                     redText.text = string.Empty + redScore;
                                 }
                                 else
                                 {
-                                    wonPositons.Add(a);
+                                    wonPositons.Add(wonPosition);
                                     redScore = redScore + 4;
                                     redText.text = string.Empty + redScore;
                                 }

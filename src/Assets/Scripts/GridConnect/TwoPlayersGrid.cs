@@ -12,15 +12,15 @@ namespace GridConnect
 
         public void OnPointerClick(PointerEventData eventData)
         {
-            int objectName = int.Parse(go.name);
+            int goNum = int.Parse(go.name);
 
             // *** 1st PLAYER: SET COLOR MARK AND SET ARRAY LIST***
             if (twoPlayersManager.ActivePlayer == 1) {
-                Image newSlot = go.GetComponent<Image>();
+                Image img = go.GetComponent<Image>();
 
-                if (newSlot.sprite.name == "trans") {
-                    newSlot.sprite = Resources.Load<Sprite>("blue");
-                    twoPlayersManager.ClickPositions[objectName] = 1;
+                if (img.sprite.name == "trans") {
+                    img.sprite = Resources.Load<Sprite>("blue");
+                    twoPlayersManager.ClickPositions[goNum] = 1;
                     twoPlayersManager.CheckWinPosition();
                     twoPlayersManager.CheckGameComplete();
 
@@ -28,11 +28,11 @@ namespace GridConnect
                 }
             // *** 2nd PLAYER: SET COLOR MARK AND SET ARRAY LIST***
             } else if (twoPlayersManager.ActivePlayer == 2) {
-                Image newSlot = go.GetComponent<Image>();
+                Image img = go.GetComponent<Image>();
 
-                if (newSlot.sprite.name == "trans") {
-                    newSlot.sprite = Resources.Load<Sprite>("green");
-                    twoPlayersManager.ClickPositions[objectName] = 2;
+                if (img.sprite.name == "trans") {
+                    img.sprite = Resources.Load<Sprite>("green");
+                    twoPlayersManager.ClickPositions[goNum] = 2;
                     twoPlayersManager.CheckWinPosition();
                     twoPlayersManager.CheckGameComplete();
 

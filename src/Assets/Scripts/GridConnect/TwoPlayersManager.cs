@@ -104,8 +104,8 @@ namespace GridConnect
 
             // *** SET TRANSPARANT SPRITES
             foreach (GameObject thisSlot in slots) {
-                Image newSlot = thisSlot.GetComponent<Image>();
-                newSlot.sprite = Resources.Load<Sprite>("trans");
+                Image img = thisSlot.GetComponent<Image>();
+                img.sprite = Resources.Load<Sprite>("trans");
             }
             StartCoroutine(ColourGridAnimation());
             
@@ -172,8 +172,8 @@ namespace GridConnect
         {
             // *** RESET BOARD ***
             foreach (GameObject thisSlot in slots) {
-                Image newSlot = thisSlot.GetComponent<Image>();
-                newSlot.sprite = Resources.Load<Sprite>("trans");
+                Image img = thisSlot.GetComponent<Image>();
+                img.sprite = Resources.Load<Sprite>("trans");
             }
 
             // *** SET ARRAY POSITONS BACK TO ZERO ***
@@ -195,9 +195,9 @@ namespace GridConnect
         {
             int counter = 0;
             foreach(GameObject thisSlot in slots) {
-                Image newSlot = thisSlot.GetComponent<Image>();
+                Image img = thisSlot.GetComponent<Image>();
 
-                if (newSlot.sprite.name != "trans") {
+                if (img.sprite.name != "trans") {
                     counter++;
 
                     // IF COUNTER IS EQUAL TO 49 :: ALL SLOTS ARE NOT EMPTY
