@@ -241,7 +241,7 @@ namespace GridConnect
                 // --- BLUE PLYER WINNING POSITION --- //
                 if (clickPositions[winningPositions[i, 0]] == 1 && clickPositions[winningPositions[i, 1]] == 1 && clickPositions[winningPositions[i, 2]] == 1) {
 
-                    int wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + string.Empty + winningPositions[i, 1] + string.Empty + winningPositions[i, 2]);
+                    int wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
 
                     // ** BLUE ** //
                     if (wonPositons.Count == 0) {
@@ -291,7 +291,7 @@ namespace GridConnect
                     // --- GREEN PLYER WINNING POSITION --- //
                 } else if (clickPositions[winningPositions[i, 0]] == 2 && clickPositions[winningPositions[i, 1]] == 2 && clickPositions[winningPositions[i, 2]] == 2) {
 
-                    int wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + string.Empty + winningPositions[i, 1] + string.Empty + winningPositions[i, 2]);
+                    int wonPosition = int.Parse(string.Empty + winningPositions[i, 0] + winningPositions[i, 1] + winningPositions[i, 2]);
 
                     // ** GREEN ** //
                     if (this.wonPositons.Count == 0) {
